@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using Extentions;
 
 /// <summary>
 /// Popup shown on a failed level. Each frame it raycasts clicks against named buttons to continue,

@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using Extentions;
 /// <summary>
 /// Daily-challenge level select: shows lock overlays and loads unlocked levels.
 /// </summary>

@@ -198,32 +198,32 @@ public class JalvaTecAdCaller : MonoBehaviour
 		{
 		case "NoAds":
 			
-			SendMessage("OpenNoAds");
+			SendMessage("NoAds");
 			break;
 						
 		case "Item1":
 			
-			SendMessage("OpenPurchase1Item");
+			SendMessage("Item1");
 			break;
 			
 		case "Item2":
 			
-			SendMessage("OpenPurchase2Item");
+			SendMessage("Item2");
 			break;
 			
 		case "Item3":
 			
-			SendMessage("OpenPurchase3Item");
+			SendMessage("Item3");
 			break;
 			
 		case "Item4":
 			
-			SendMessage("OpenPurchase4Item");
+			SendMessage("Item4");
 			break;
 			
 		case "Item5":
 			
-			SendMessage("OpenPurchase5Item");
+			SendMessage("Item5");
 			Debug.Log("Purchasing 5");
 			break;
 		}

@@ -261,15 +261,15 @@ public class LPageHandler : MonoBehaviour
     void Call7seasGPSService(string s) {
         if (s == "ShowAch")
         {
-            if (FindObjectOfType<JGameServices>())
+            if (FindObjectOfType<JalvaTecGameService>())
             {
-                FindObjectOfType<JGameServices>().showAchievementsUI();
+                FindObjectOfType<JalvaTecGameService>().ShowAchievement();
             }
         }
         else {
-            if (FindObjectOfType<JGameServices>())
+            if (FindObjectOfType<JalvaTecGameService>())
             {
-                FindObjectOfType<JGameServices>().showLeaderBoard();
+                FindObjectOfType<JalvaTecGameService>().ShowLeaderBoard();
             }
         }
     }

@@ -51,15 +51,15 @@ public class LevelCompleted : MonoBehaviour
     /// </summary>
     IEnumerator SubmitLAndB()//To submit the leaderboard and slowly unlock the achievemnt
     {
-        if (FindObjectOfType<JGameServices>())
+        if (FindObjectOfType<JalvaTecGameService>())
         {
-            FindObjectOfType<JGameServices>().submitScore(PlayerPrefs.GetInt("Score"));
+            Call7seasGPSPushScore("Score", PlayerPrefs.GetInt("Score"));
         }
 
         yield return new WaitForSeconds(0.25f);
-        if (FindObjectOfType<JGameServices>())
+        if (FindObjectOfType<JalvaTecGameService>())
         {
-            FindObjectOfType<JGameServices>().UnLockAch();
+            Call7seasGPSPushScore("Unlock", 0);
         }
     }
     /// <summary>

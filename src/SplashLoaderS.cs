@@ -23,7 +23,7 @@ public class SplashLoaderS : MonoBehaviour {
 		// The splash shows for two seconds before the menu scene loads.
 		yield return new WaitForSeconds (2);
 
-		Application.LoadLevel ("MenuPage");
+		Application.LoadLevel ("Menu");
 	
 	}
 

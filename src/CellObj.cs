@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CellObj : MonoBehaviour {
+
+	public Cell cell;
+}
