@@ -344,7 +344,7 @@ namespace UnityEngine
 				for (int i = 0; i < n.Length; i++) n.SetValue(Remap(n.GetValue(i), map), i);
 				return n;
 			}
-			if (value != null && value.GetType().IsClass && value.GetType().IsSerializable && !(value is string)
+			if (value != null && value.GetType().IsClass && value.GetType().IsDefined(typeof(SerializableAttribute), false) && !(value is string)
 				&& !(value is Delegate) && !(value is ICollection))
 				return typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(value, null);
 			return value;
