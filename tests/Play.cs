@@ -12,6 +12,7 @@ public abstract class Play
 	{
 		GameObject go = new GameObject(name);
 		if (parent != null) go.transform.parent = parent;
+		go.transform.localPosition = Vector3.zero;
 		return go;
 	}
 

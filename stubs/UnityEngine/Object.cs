@@ -149,7 +149,7 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		bool isEnabled = true;
+		internal bool isEnabled = true;
 		internal bool awoken, enabledState, started;
 
 		public bool enabled
@@ -322,7 +322,7 @@ namespace UnityEngine
 
 		static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
 		{
-			if (from is Behaviour b) ((Behaviour)to).enabled = b.enabled;
+			if (from is Behaviour b) ((Behaviour)to).isEnabled = b.enabled;
 			bool engine = from.GetType().Assembly == typeof(Object).Assembly;
 			for (Type t = from.GetType(); t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
 			{
