@@ -2,7 +2,7 @@
 // (Start, Update, coroutines, Invoke, 2D trigger contacts, delayed Destroy, a pending LoadLevel), and
 // lets a program or a test register scenes and assets, press the mouse or a key, and set the screen.
 // What the host does between frames (adding components, activating objects) takes effect at the next
-// frame, as a loaded scene's objects do; what scripts do during a frame takes effect at once.
+// frame, as a loaded scene's objects do; what scripts do during a frame, and Instantiate, take effect at once.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -174,7 +174,7 @@ namespace UnityEngine
 		internal static void Instantiated(List<GameObject> made)
 		{
 			scene.AddRange(made);
-			if (inFrame) foreach (GameObject go in made) SyncOne(go);
+			foreach (GameObject go in made) SyncOne(go);
 		}
 
 		internal static void Sync(GameObject go) { if (inFrame) SyncOne(go); }
