@@ -58,13 +58,17 @@ static class Program
 		Child("setting", null, -2f, 4f);
 		for (int level = 1; level <= 3; level++)
 			Child(level.ToString(), null, level - 2f, 0f).AddComponent<SelfCheckLock>();
+		LevelPopUp popup = new GameObject("LevelPopUp").AddComponent<LevelPopUp>();
+		popup.thisCamera = cam;
+		popup.anim = popup.gameObject.AddComponent<Animator>();
+		Child("PlayBtn", popup.transform, 0f, -2f);
+		Host.RegisterAsset("LevelPopUp", popup.gameObject);
 	}
 
 	static void Main()
 	{
 		Host.Reset();
 		PlayerPrefs.SetString("Music", "ON");
-		PlayerPrefs.SetString("IsLevel1Lock", "false");
 		Host.RegisterScene("Menu", BuildMenu);
 		Host.RegisterScene("LevelSelection", BuildLevelSelection);
 
@@ -90,5 +94,12 @@ static class Program
 		Console.WriteLine("settings panel open: " + panel.IsPanelOpen() + ", at x " + panel.transform.position.x);
 		foreach (SelfCheckLock button in UnityEngine.Object.FindObjectsOfType<SelfCheckLock>())
 			Console.WriteLine("level " + button.name + (button.isLocked ? " locked" : " open"));
+
+		Host.PressMouse(cam.WorldToScreenPoint(GameObject.Find("1").transform.position));
+		Host.Frame();
+		Console.WriteLine("level popup open: " + (bool)GameObject.Find("LevelPopUp(Clone)") + ", Level " + PlayerPrefs.GetInt("Level"));
+		Host.PressMouse(cam.WorldToScreenPoint(GameObject.Find("PlayBtn").transform.position));
+		Host.Frame();
+		Host.Run(0.2f);
 	}
 }

@@ -234,13 +234,13 @@ public class JalvaTecAdCaller : MonoBehaviour
 		// PushCall records the stage reached (0, 1, 2), so each unlock adds the push component
 		// once across launches; if both levels are unlocked while PushCall is 0, both blocks run
 		// in the same start.
-		if(PlayerPrefs.GetString("IsLevelLockM1L1") == "false" && PlayerPrefs.GetInt("PushCall") <= 0)
+		if(PlayerPrefs.GetString("IsLevel1Lock") == "false" && PlayerPrefs.GetInt("PushCall") <= 0)
 		{
 			PlayerPrefs.SetInt("PushCall",1);
 			transform.gameObject.AddComponent<PushNotificationsAndroid>();
 		}
 
-		if(PlayerPrefs.GetString("IsLevelLockM1L2") == "false" && PlayerPrefs.GetInt("PushCall") <= 1)
+		if(PlayerPrefs.GetString("IsLevel2Lock") == "false" && PlayerPrefs.GetInt("PushCall") <= 1)
 		{
 			PlayerPrefs.SetInt("PushCall",2);
 			transform.gameObject.AddComponent<PushNotificationsAndroid>();

@@ -28,6 +28,11 @@ public class LPageHandler : MonoBehaviour
     Vector3 defaultScaleVal;
     GameObject currentObj;
 
+    void Awake()
+    {
+        PlayerPrefs.SetString("IsLevel1Lock", "false"); //First Level Unlocked
+    }
+
     // Use this for initialization
     void Start()
     {
@@ -108,6 +113,15 @@ public class LPageHandler : MonoBehaviour
                     StartCoroutine(LoadScene(Application.loadedLevelName));
                     // Index 1 starts the exit animation, and the scene loads one second later.
                     anim.SetInteger("Index", 1);
+                }
+                if (hit.transform.GetComponent<SelfCheckLock>())
+                {// Level button
+                    ClickButtonDown(hit.transform.gameObject);
+                    if (!hit.transform.GetComponent<SelfCheckLock>().isLocked)
+                    {
+                        PlayerPrefs.SetInt("Level", int.Parse(hit.transform.name));
+                        Instantiate(Resources.Load("LevelPopUp"));
+                    }
                 }
                 if (hit.transform.name == "Close-But")
                 {

@@ -84,7 +84,7 @@ public class LevelCompleted : MonoBehaviour
         if (PlayerPrefs.GetInt("Level") == 9 && PlayerPrefs.GetInt("Ach5") <= 0)
         {
             PlayerPrefs.SetInt("Ach5", 1);
-            GameObject ach = Instantiate(Resources.Load("AchPage4")) as GameObject;
+            GameObject ach = Instantiate(Resources.Load("AchPage5")) as GameObject;
             DontDestroyOnLoad(ach);
         }
         if (PlayerPrefs.GetInt("Level") == 19 && PlayerPrefs.GetInt("Ach7") <= 0)

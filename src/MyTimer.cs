@@ -40,9 +40,6 @@ void Update(){
 		
 		b = SeasStaticManagar.timeIs - (Time.time-currentTime);
 		
-		// Example: b = 125.4 gives Minutes 2 and Seconds 5, shown as "02:05".
-		Minutes = Mathf.Floor(b / 60);
-		Seconds = Mathf.Floor(b % 60);
 		aa =  ((b * 100) % 100);
 		
 		if ( b <= DateTime.Now.Minute * 60 + 120)
@@ -61,6 +58,9 @@ void Update(){
 				
 		}
 		
+		// Example: b = 125.4 gives Minutes 2 and Seconds 5, shown as "02:05".
+		Minutes = Mathf.Floor(b / 60);
+		Seconds = Mathf.Floor(b % 60);
 		timeInString = string.Format("{0:00}:{1:00} ", Minutes, Seconds, aa);
 			
 		timerText.ChangeTextTo(timeInString);

@@ -91,14 +91,15 @@ public class AfterLevelTests : Play
 		Assert.Equal("LevelSelection", Host.LoadedLevels[1]);
 		Assert.NotNull(GameObject.Find("GameWin(Clone)"));
 
-		cam = Scene("Level1");
-		PlayerPrefs.SetInt("Level", 1);
+		cam = Scene("Level8");
+		PlayerPrefs.SetInt("Level", 8);
 		Add<PLayerInfo>("PlayerInfo");
 		Complete(cam);
 		Host.Frame();
 		Click(cam, GameObject.Find("Play-but"));
-		Assert.NotNull(GameObject.Find("AchPage2(Clone)"));
-		Assert.Equal(1, PlayerPrefs.GetInt("Matched3"));
+		Click(cam, GameObject.Find("Play-but"));
+		Assert.Single(Object.FindObjectsOfType<Transform>(), t => t.name == "AchPage5(Clone)");
+		Assert.Equal(1, PlayerPrefs.GetInt("Ach5"));
 		Host.Run(1f);
 
 		cam = Scene("Level1");

@@ -114,7 +114,12 @@ public class LevelSelectionTests : Play
 	[Fact]
 	public void LevelButtonsShowLocksStarsAndAchievements()
 	{
-		GameObject seven = Obj("7");
+		Camera cam = MainCamera();
+		LevelPage(cam);
+		GameObject one = Button("1", null, 0f, 0f);
+		one.AddComponent<SpriteRenderer>();
+		one.AddComponent<SelfCheckLock>();
+		GameObject seven = Button("7", null, 2f, 0f);
 		SpriteRenderer sprite = seven.AddComponent<SpriteRenderer>();
 		seven.AddComponent<SelfCheckLock>();
 		StarHandler stars = Add<StarHandler>("Stars", seven.transform);
@@ -122,10 +127,6 @@ public class LevelSelectionTests : Play
 		stars.star2 = Obj("s2");
 		stars.star3 = Obj("s3");
 		foreach (GameObject s in new[] { stars.star1, stars.star2, stars.star3 }) s.SetActive(false);
-		GameObject eight = Obj("8");
-		eight.AddComponent<SpriteRenderer>();
-		eight.AddComponent<SelfCheckLock>();
-		PlayerPrefs.SetString("IsLevel8Lock", "false");
 		PlayerPrefs.SetInt("Level7Stars", 2);
 		PlayerPrefs.SetInt("Matched3", 1);
 		PlayerPrefs.SetInt("Booster3Used", 1);
@@ -139,7 +140,13 @@ public class LevelSelectionTests : Play
 		Host.Frame();
 		Assert.Equal(0.35f, sprite.color.a, 3);
 		Assert.True(seven.GetComponent<SelfCheckLock>().isLocked);
-		Assert.False(eight.GetComponent<SelfCheckLock>().isLocked);
+		Assert.False(one.GetComponent<SelfCheckLock>().isLocked);
+		Click(cam, seven);
+		Assert.Null(GameObject.Find("LevelPopUp(Clone)"));
+		Click(cam, one);
+		Click(cam, one);
+		Assert.Equal(1, PlayerPrefs.GetInt("Level"));
+		Assert.Single(Object.FindObjectsOfType<Transform>(), t => t.name == "LevelPopUp(Clone)");
 		Assert.True(stars.star2.activeSelf);
 		Assert.False(stars.star3.activeSelf);
 		Assert.Equal(1f, ach.achievments[2].GetComponent<SpriteRenderer>().color.r);
@@ -200,35 +207,38 @@ public class LevelSelectionTests : Play
 		popup.wheelSprite = Art("wheel");
 		popup.rocketSprite = Art("rocket");
 		popup.colorSprite = Art("color");
-		string[] icons = { "Spoon", "Wheel", "Rocket", "ColorRen" };
-		SpriteRenderer[] renderers = new SpriteRenderer[4];
-		for (int i = 0; i < 4; i++)
+		SpriteRenderer[] icons = new SpriteRenderer[4];
+		string[] names = { "Spoon", "Wheel", "Rocket", "ColorRen", "PlayBtn", "Close-But" };
+		for (int i = 0; i < 6; i++)
 		{
-			renderers[i] = Button(icons[i], popup.transform, -2f + i, -2f).AddComponent<SpriteRenderer>();
-			renderers[i].sprite = popup.lockSprite;
+			GameObject button = Button(names[i], popup.transform, -2f + i, -2f);
+			if (i < 4) (icons[i] = button.AddComponent<SpriteRenderer>()).sprite = popup.lockSprite;
 		}
-		popup.spoon = renderers[0];
-		popup.wheel = renderers[1];
-		popup.rocket = renderers[2];
-		popup.colorRen = renderers[3];
+		popup.spoon = icons[0];
+		popup.wheel = icons[1];
+		popup.rocket = icons[2];
+		popup.colorRen = icons[3];
 		popup.star1 = Obj("s1", popup.transform);
 		popup.star2 = Obj("s2", popup.transform);
 		popup.star3 = Obj("s3", popup.transform);
 		foreach (GameObject s in new[] { popup.star1, popup.star2, popup.star3 }) s.SetActive(false);
-		Button("PlayBtn", popup.transform, 0f, 2f);
-		Button("Close-But", popup.transform, 2f, 3f);
 		return popup;
 	}
 
 	[Fact]
 	public void LevelPopupShowsStarsAndUnlockedBoostersAndStartsTheLevel()
 	{
-		PlayerPrefs.SetInt("Level", 4);
-		PlayerPrefs.SetInt("Level4Stars", 3);
+		PlayerPrefs.SetInt("Level1Stars", 3);
 		PlayerPrefs.SetString("IsBooster1Unlock", "false");
 		Camera cam = MainCamera();
 		JAdController ads = Add<JAdController>("Ads");
-		LevelPopUp popup = Popup(cam);
+		Host.RegisterAsset("LevelPopUp", Popup(cam).gameObject);
+		LevelPage(cam);
+		Button("1", null, 0f, 0f).AddComponent<SpriteRenderer>().gameObject.AddComponent<SelfCheckLock>();
+		Host.Frame();
+		Click(cam, GameObject.Find("1"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Level"));
+		LevelPopUp popup = Object.FindObjectOfType<LevelPopUp>();
 		Host.Run(2f);
 		Assert.True(popup.star3.activeSelf);
 		Assert.Equal("spoon", popup.spoon.sprite.name);

@@ -257,12 +257,13 @@ public class PlayingTests : Play
 		Host.Reset();
 		Level(28);
 		Host.Frame();
-		SeasStaticManagar.timeIs = 3f;
+		SeasStaticManagar.timeIs = 3.01f;
 		Host.Run(0.5f);
 		TextMesh time = GameObject.Find("time").GetComponent<TextMesh>();
 		Assert.Equal("00:02 ", time.text);
 		Host.Run(3f);
 		Assert.True(Object.FindObjectOfType<MyTimer>().isCalled);
+		Assert.Equal("00:00 ", time.text);
 		Host.Run(2f);
 		Assert.Equal(1, Count("ContinueGameHelpPage(Clone)"));
 		Assert.Null(GameObject.Find("NoMoreMoves(Clone)"));

@@ -7,7 +7,7 @@ public class StartAndMenuTests : Play
 	[Fact]
 	public void StartKeepsTheCallerRegistersPushOnceAndLoadsTheMenu()
 	{
-		PlayerPrefs.SetString("IsLevelLockM1L1", "false");
+		PlayerPrefs.SetString("IsLevel1Lock", "false");
 		GameObject caller = Obj("JalvaTecAdCaller");
 		caller.AddComponent<JalvaTecAdCaller>();
 		Obj("Splash thing");
