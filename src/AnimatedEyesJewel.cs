@@ -22,14 +22,14 @@ public class AnimatedEyesJewel : MonoBehaviour {
 
 		SetFullEyeSprite ();
 		
-		StartCoroutine (StartEyeAnimation ());
-		
 		if (shouldTakeRandom) {
 			
 			// Randomised per piece so pieces do not all blink together; the value is in seconds,
 			// 4.5 to 8.5.
 			timeToBlink = Random.Range(4.5f, 8.5f);
 		}
+		
+		StartCoroutine (StartEyeAnimation ());
 	}
 
 	/// <summary>

@@ -40,7 +40,7 @@ public class BoosterPoint : MonoBehaviour {
 	void ChooseRandom(){
 
 		JewelObj[] jewels = FindObjectsOfType<JewelObj> ();
-		int num = Random.Range (0, (jewels.Length-1));
+		int num = Random.Range (0, jewels.Length);
 
 		this.transform.position = jewels [num].gameObject.transform.position;
 

@@ -110,6 +110,8 @@ public class ExitPageInGame : MonoBehaviour {
 				
 				if(hit.transform.name == "yes") {
 					ClickButtonDown(hit.transform.gameObject);
+					// The page stops taking taps, so a second "yes" before the load spends nothing.
+					enabled = false;
 					// AudioListener.volume is global and persists across scenes, so it is set back
 					// to full before leaving.
 					AudioListener.volume = 1f;

@@ -54,8 +54,9 @@ public class HeartManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Each date part is compared on its own, not as one timestamp. Example: stored 10:58 and now
-    /// 11:02 passes the hour check but takes the nMinute &lt; pMinute path.
+    /// A later year, month, day or hour passes the checks of the parts below it, so a wait stored
+    /// on 31 December still counts on 1 January. Example: stored 10:58 and now 11:02 passes the
+    /// hour check but takes the nMinute &lt; pMinute path.
     /// </summary>
     void CheckDate()
     {
@@ -64,11 +65,11 @@ public class HeartManager : MonoBehaviour
         {
             if (System.DateTime.Now.Year >= PlayerPrefs.GetInt("Year"))
             {
-                if (System.DateTime.Now.Month >= PlayerPrefs.GetInt("Month"))
+                if (System.DateTime.Now.Year > PlayerPrefs.GetInt("Year") || System.DateTime.Now.Month >= PlayerPrefs.GetInt("Month"))
                 {
-                    if (System.DateTime.Now.Day >= PlayerPrefs.GetInt("Day"))
+                    if (System.DateTime.Now.Year > PlayerPrefs.GetInt("Year") || System.DateTime.Now.Month > PlayerPrefs.GetInt("Month") || System.DateTime.Now.Day >= PlayerPrefs.GetInt("Day"))
                     {
-                        if (System.DateTime.Now.Hour >= PlayerPrefs.GetInt("Hour"))
+                        if (System.DateTime.Now.Year > PlayerPrefs.GetInt("Year") || System.DateTime.Now.Month > PlayerPrefs.GetInt("Month") || System.DateTime.Now.Day > PlayerPrefs.GetInt("Day") || System.DateTime.Now.Hour >= PlayerPrefs.GetInt("Hour"))
                         {
                             int pMinute = PlayerPrefs.GetInt("Minute");
                             int nMinute = System.DateTime.Now.Minute;
@@ -112,8 +113,8 @@ public class HeartManager : MonoBehaviour
                             }
                             if (nMinute < pMinute)
                             {
-                                // Example: stored minute 58 gives 300 - (-2*60) = 420.
-                                timeRemaning = (300 - ((PlayerPrefs.GetInt("Minute") - 60) * 60));
+                                // Example: stored minute 58 and now 2 give 300 - 4*60 = 60.
+                                timeRemaning = (300 - ((System.DateTime.Now.Minute - (PlayerPrefs.GetInt("Minute") - 60)) * 60));
 
                             }
                         }
@@ -136,7 +137,8 @@ public class HeartManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Adds one life after 0.1 s. A new wait is stored only while the count is still below 5.
+    /// Adds one life after 0.1 s. A new wait is stored, and the countdown restarts from it, only
+    /// while the count is still below 5.
     /// </summary>
     IEnumerator AddOneAndCheckForOther()
     {
@@ -145,7 +147,10 @@ public class HeartManager : MonoBehaviour
         if (PlayerPrefs.GetInt("HeartBar") < 5)
         {
             SetLifeTime();
+            currentTime = Time.time;
+            CheckDate();
         }
+        isAdding = false;
     }
 
     // Update is called once per frame
@@ -156,18 +161,17 @@ public class HeartManager : MonoBehaviour
             // Counts down from timeRemaning by the seconds since currentTime.
             float t = timeRemaning - (Time.time - currentTime);
             Debug.Log(timeRemaning);
-            // Mixes the wall-clock minute (in seconds) with seconds since startup, then compares
-            // against the stored minute*60 + 300.
-            time = System.DateTime.Now.Minute * 60 + Time.time;
+            // Seconds counted since currentTime, compared with the seconds that were left, so the
+            // life comes when the label reaches 0.
+            time = Time.time - currentTime;
 
             float minutes = Mathf.Floor(t / 60);
             float seconds = Mathf.Floor(t % 60);
             float fraction = (t * 100) % 100;
             // update the label value
-            if (time >= PlayerPrefs.GetInt("Minute") * 60 + 300)
+            if (time >= timeRemaning)
             {
-                // isAdding is private and never cleared here, so each instance adds at most one
-                // life through Update.
+                // isAdding is cleared once the added life is saved, so one life is added at a time.
                 if (!isAdding)
                 {
                     isAdding = true;

@@ -13,9 +13,8 @@ public class HeroBumb : MonoBehaviour {
 
     void Start () {
         JewelObj[] alljewels = FindObjectsOfType<JewelObj>();
-        // Random.Range with ints excludes the maximum and starts at 1. Index 0 is never picked,
-        // and at least two jewels are needed.
-        GameObject thePoint = alljewels[Random.Range(1, alljewels.Length)].gameObject;
+        // Random.Range with ints excludes the maximum, so any jewel can be picked.
+        GameObject thePoint = alljewels[Random.Range(0, alljewels.Length)].gameObject;
         float yPos = thePoint.transform.position.y;
         // Keeps the target height at or below 1.5.
         if(thePoint.transform.position.y > 1.5f)

@@ -106,7 +106,6 @@ public class LPageHandler : MonoBehaviour
                 if (hit.transform.name == "Play-but")
                 {
                     ClickButtonDown(hit.transform.gameObject);
-                    AudioSource.PlayClipAtPoint(Resources.Load("popup1") as AudioClip, GameObject.FindWithTag("MainCamera").transform.position);
                     // Time scale is reset to 1 so the scaled 1 s wait in LoadScene can finish even
                     // if the game was paused at 0.
                     Time.timeScale = 1;
@@ -126,7 +125,6 @@ public class LPageHandler : MonoBehaviour
                 if (hit.transform.name == "Close-But")
                 {
                     ClickButtonDown(hit.transform.gameObject);
-                    AudioSource.PlayClipAtPoint(Resources.Load("popup1") as AudioClip, GameObject.FindWithTag("MainCamera").transform.position);
                     Time.timeScale = 1;
                     StartCoroutine(LoadScene("LevelSelection"));
                     anim.SetInteger("Index", 1);
@@ -135,7 +133,6 @@ public class LPageHandler : MonoBehaviour
                 if (hit.transform.name == "Home")
                 {
                     ClickButtonDown(hit.transform.gameObject);
-                    AudioSource.PlayClipAtPoint(Resources.Load("popup1") as AudioClip, GameObject.FindWithTag("MainCamera").transform.position);
                     Time.timeScale = 1;
                     StartCoroutine(LoadScene("Menu"));
                     anim.SetInteger("Index", 1);

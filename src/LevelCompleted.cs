@@ -263,6 +263,8 @@ public class LevelCompleted : MonoBehaviour
                         AudioSource.PlayClipAtPoint(Resources.Load("popup1") as AudioClip, GameObject.FindWithTag("MainCamera").transform.position);
                     }
                     Time.timeScale = 1;
+                    // The screen stops taking taps, so a second press before the load changes nothing.
+                    enabled = false;
                     // Undoes the increment from Start so Level again points at the level just
                     // played.
                     PlayerPrefs.SetInt("Level", PlayerPrefs.GetInt("Level") - 1);
@@ -283,6 +285,7 @@ public class LevelCompleted : MonoBehaviour
                         AudioSource.PlayClipAtPoint(Resources.Load("popup1") as AudioClip, GameObject.FindWithTag("MainCamera").transform.position);
                     }
                     Time.timeScale = 1;
+                    enabled = false;
                     // Achievements are checked before the scene load, and their popups are kept
                     // through the load.
                     ShowAchMessage();

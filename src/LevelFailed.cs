@@ -95,7 +95,9 @@ public class LevelFailed : MonoBehaviour {
 				
 				if(hit.transform.name == "Play-but"){
 					ClickButtonDown(hit.transform.gameObject);
-					AudioSource.PlayClipAtPoint (Resources.Load ("popup1") as AudioClip, GameObject.FindWithTag ("MainCamera").transform.position);
+					if(PlayerPrefs.GetString ("Sound") == "ON"){
+						AudioSource.PlayClipAtPoint (Resources.Load ("popup1") as AudioClip, GameObject.FindWithTag ("MainCamera").transform.position);
+					}
 					// Restores normal speed first; WaitForSeconds in LoadScene runs on scaled time
 					// and would never finish at a time scale of 0.
 					Time.timeScale = 1f;
@@ -105,7 +107,9 @@ public class LevelFailed : MonoBehaviour {
 
 				if(hit.transform.name == "Close-But"){
 					ClickButtonDown(hit.transform.gameObject);
-					AudioSource.PlayClipAtPoint (Resources.Load ("popup1") as AudioClip, GameObject.FindWithTag ("MainCamera").transform.position);
+					if(PlayerPrefs.GetString ("Sound") == "ON"){
+						AudioSource.PlayClipAtPoint (Resources.Load ("popup1") as AudioClip, GameObject.FindWithTag ("MainCamera").transform.position);
+					}
 					
 					Time.timeScale = 1f;
 					Application.LoadLevel("LevelSelection");
@@ -119,7 +123,9 @@ public class LevelFailed : MonoBehaviour {
 				}
 				if(hit.transform.name == "Home"){
 					ClickButtonDown(hit.transform.gameObject);
-					AudioSource.PlayClipAtPoint (Resources.Load ("popup1") as AudioClip, GameObject.FindWithTag ("MainCamera").transform.position);
+					if(PlayerPrefs.GetString ("Sound") == "ON"){
+						AudioSource.PlayClipAtPoint (Resources.Load ("popup1") as AudioClip, GameObject.FindWithTag ("MainCamera").transform.position);
+					}
 					Time.timeScale = 1f;
 					StartCoroutine(LoadScene("Menu"));
 					anim.SetInteger("Index",1);

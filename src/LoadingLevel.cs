@@ -19,7 +19,9 @@ public class LoadingLevel : MonoBehaviour
 		// Integer division: a 1280 px wide screen gives font size 53.
 		dotText.fontSize = (Screen.width/24);
 		StartCoroutine(DotText());
-		LoadSound();
+		if(PlayerPrefs.GetString("Music") == "ON"){
+			LoadSound();
+		}
 	}
 
 	void ShowBannerAd()

@@ -85,7 +85,7 @@ public class MusicManager : MonoBehaviour {
 	}
 	
 	void SwitchSound(GameObject hitObj){
-		if(PlayerPrefs.GetString("Sound")=="ON"){
+		if(PlayerPrefs.GetString("Sound")!="OFF"){
 			PlayerPrefs.SetString("Sound","OFF");
 			hitObj.transform.FindChild("Button").transform.localPosition = new Vector3(-.51f,-0.018f,0f);
 		}else{

@@ -174,9 +174,9 @@ public class SeasManager : MonoBehaviour
         jellyCount1Text[1].ChangeTextTo("" + SeasStaticManagar.jelly1Count);
         jellyCount1Text[2].ChangeTextTo("" + SeasStaticManagar.jelly2Count);
         jellyCount1Text[3].ChangeTextTo("" + SeasStaticManagar.jelly3Count);
-        // Passing scoreToReach satisfies the score test, so on a score-required level any
-        // collection here triggers completion.
-        CheckLevelComplete(SeasStaticManagar.scoreToReach, false);
+        // Passing 0, as CheckJelly does, leaves the score target to the score checks, so a
+        // collection here wins only through the collect counts.
+        CheckLevelComplete(0, false);
     }
 
 

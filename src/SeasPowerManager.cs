@@ -264,10 +264,11 @@ public class SeasPowerManager : MonoBehaviour
             {
                 if (hit.transform.name == "Rocket")
                 {
-                    // With stock the power-up is selected and the panel rises; with none an
-                    // unlocked power-up offers its purchase page instead.
+                    // With stock the power-up is selected in place of any earlier one and the panel
+                    // rises; with none an unlocked power-up offers its purchase page instead.
                     if (PlayerPrefs.GetInt("NoOfRocketBooster") >= 1)
                     {
+                        ResetAllVal();
                         ifCanRocket = true;
                         TweenPanelUp("Rocket",3);
                         Debug.Log("Rocket Btn Click");
@@ -296,6 +297,7 @@ public class SeasPowerManager : MonoBehaviour
                 {
                     if (PlayerPrefs.GetInt("NoOfSpoonBooster") >= 1)
                     {
+                        ResetAllVal();
                         ifCanSpoon = true;
                         TweenPanelUp("Spoon",1);
                         Debug.Log("Spoon Btn Click");
@@ -313,6 +315,7 @@ public class SeasPowerManager : MonoBehaviour
                 {
                     if (PlayerPrefs.GetInt("NoOfWheelBooster") >= 1)
                     {
+                        ResetAllVal();
                         TweenPanelUp("Wheel",2);
                         ifCanWheel = true;
                         Debug.Log("Wheel Btn Click");
@@ -330,6 +333,7 @@ public class SeasPowerManager : MonoBehaviour
                 {
                     if (PlayerPrefs.GetInt("NoOfColorBooster") >= 1)
                     {
+                        ResetAllVal();
                        TweenPanelUp("Color",4);
                         ifCanColorMatch = true;
                         Debug.Log("Wheel Btn Click");

@@ -67,6 +67,7 @@ public class AfterLevelTests : Play
 		Assert.False(done.star3.activeSelf);
 
 		Click(cam, GameObject.Find("Replay"));
+		Click(cam, GameObject.Find("Replay"));
 		Assert.Equal(4, PlayerPrefs.GetInt("Level"));
 		Assert.Equal(1, done.anim.GetInteger("Index"));
 		Host.Run(1f);
@@ -89,7 +90,7 @@ public class AfterLevelTests : Play
 		Assert.Single(Object.FindObjectsOfType<Transform>(), t => t.name == "RatePage(Clone)");
 		Host.Run(1f);
 		Assert.Equal("LevelSelection", Host.LoadedLevels[1]);
-		Assert.NotNull(GameObject.Find("GameWin(Clone)"));
+		Assert.Single(Object.FindObjectsOfType<Transform>(), t => t.name == "GameWin(Clone)");
 
 		cam = Scene("Level8");
 		PlayerPrefs.SetInt("Level", 8);

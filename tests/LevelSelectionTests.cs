@@ -69,10 +69,12 @@ public class LevelSelectionTests : Play
 	{
 		Application.LoadLevel("Level7");
 		Host.Frame();
+		PlayerPrefs.SetString("Sound", "OFF");
 		Camera cam = MainCamera();
 		LPageHandler page = LevelPage(cam);
 		Host.Frame();
 		Click(cam, GameObject.Find(button));
+		Assert.Equal(0, Host.ClipsPlayed);
 		Assert.Equal(1, page.anim.GetInteger("Index"));
 		Host.Run(0.9f);
 		Assert.Single(Host.LoadedLevels);
@@ -308,12 +310,14 @@ public class LevelSelectionTests : Play
 	public void LoadingGrowsTheDotsAndLoadsTheSavedLevel()
 	{
 		PlayerPrefs.SetInt("Level", 12);
+		PlayerPrefs.SetString("Music", "OFF");
 		MainCamera();
 		LoadingLevel loading = Add<LoadingLevel>("Loading");
 		loading.bg = Add<GUITexture>("bg");
 		loading.loadingText = Add<GUITexture>("text");
 		loading.dotText = Add<GUIText>("dots");
 		Host.Run(0.35f);
+		Assert.Null(GameObject.Find("MenuBgSound(Clone)"));
 		Assert.Equal("...", loading.dotText.text);
 		Host.Run(0.1f);
 		Assert.Equal("", loading.dotText.text);

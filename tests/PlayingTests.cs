@@ -219,6 +219,14 @@ public class PlayingTests : Play
 		Assert.True(seas.isHeroCall);
 
 		Host.Reset();
+		seas = Level(1);
+		Obj("JewelCollected1", Obj("1").transform);
+		Host.Run(2.1f);
+		seas.AnimateJevelPref(1, Vector3.zero);
+		Host.Frame();
+		Assert.False(seas.isHeroCall);
+
+		Host.Reset();
 		seas = Level(11);
 		CellObj[] cells = new CellObj[2];
 		for (int i = 0; i < 2; i++)
@@ -417,10 +425,13 @@ public class PlayingTests : Play
 		Assert.Equal(0, PlayerPrefs.GetInt("NoOfSpoonBooster"));
 
 		Host.Run(0.3f);
+		PlayerPrefs.SetInt("NoOfSpoonBooster", 1);
 		PlayerPrefs.SetInt("NoOfWheelBooster", 1);
+		Click(cam, GameObject.Find("Spoon"));
 		Click(cam, GameObject.Find("Wheel"));
 		float row = BoosterPoint.boosterPos.y;
 		Click(cam, GameObject.Find("YesB"));
+		Assert.Equal(1, PlayerPrefs.GetInt("NoOfSpoonBooster"));
 		Host.Run(0.9f);
 		JewelObj[] afterWheel = Object.FindObjectsOfType<JewelObj>();
 		Assert.Equal(4, afterWheel.Length);
@@ -566,6 +577,7 @@ public class PlayingTests : Play
 		Click(cam, GameObject.Find("No"));
 		Assert.Null(GameObject.Find("ExitPageInGame(Clone)"));
 		Click(cam, GameObject.Find("quit-level"));
+		Click(cam, GameObject.Find("yes"));
 		Click(cam, GameObject.Find("yes"));
 		Assert.Equal(4, PlayerPrefs.GetInt("HeartBar"));
 		Assert.NotEqual("", PlayerPrefs.GetString("NextTimer"));

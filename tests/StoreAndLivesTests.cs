@@ -107,12 +107,19 @@ public class StoreAndLivesTests : Play
 		Assert.Equal("5", full.timeTExt.text);
 
 		Host.Reset();
+		Host.Frame(360f);
 		PlayerPrefs.SetInt("HeartBar", 3);
 		PlayerPrefs.SetInt("Minute", System.DateTime.Now.Minute);
 		HeartManager waiting = Add<HeartManager>("Hearts");
 		waiting.gameObject.AddComponent<GUIText>();
 		Host.Run(0.5f);
 		Assert.Equal(3, PlayerPrefs.GetInt("HeartBar"));
+		Host.Frame(300f);
+		Host.Run(0.2f);
+		Assert.Equal(4, PlayerPrefs.GetInt("HeartBar"));
+		Host.Frame(300f);
+		Host.Run(0.2f);
+		Assert.Equal(5, PlayerPrefs.GetInt("HeartBar"));
 
 		Host.Reset();
 		PlayerPrefs.SetInt("HeartBar", 3);
@@ -125,6 +132,25 @@ public class StoreAndLivesTests : Play
 		Assert.True(PlayerPrefs.GetInt("Minute") >= System.DateTime.Now.Minute - 1);
 		Host.Run(1f);
 		Assert.Equal(4, PlayerPrefs.GetInt("HeartBar"));
+	}
+
+	[Fact]
+	public void AWaitStoredTwoMinutesAgoAcrossAnHourOrAYearLeavesThree()
+	{
+		System.DateTime now = System.DateTime.Now;
+		// The minute is counted on from the hour before; the year case is 31 December at 23h.
+		int[][] waits = { new[] { now.Year, now.Month, now.Day, now.Hour - 1, now.Minute + 58 }, new[] { now.Year - 1, 12, 31, 23, now.Minute - 2 } };
+		foreach (int[] wait in waits)
+		{
+			Host.Reset();
+			PlayerPrefs.SetInt("HeartBar", 3);
+			string[] parts = { "Year", "Month", "Day", "Hour", "Minute" };
+			for (int i = 0; i < parts.Length; i++) PlayerPrefs.SetInt(parts[i], wait[i]);
+			HeartManager hearts = Add<HeartManager>("Hearts");
+			hearts.gameObject.AddComponent<GUIText>();
+			Host.Run(0.5f);
+			Assert.Equal("02 : 59  ", hearts.timeTExt.text);
+		}
 	}
 
 	[Fact]
