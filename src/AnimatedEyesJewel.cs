@@ -15,7 +15,6 @@ public class AnimatedEyesJewel : MonoBehaviour {
 
 	public GameObject rightP;
 	public GameObject leftP;
-	static Dictionary<string, int> ada;
 	public float timeToBlink;
 	
 	void Start () {

@@ -101,7 +101,7 @@ public class LPageHandler : MonoBehaviour
             Ray ray = thisCamera.ScreenPointToRay(Input.mousePosition);
             LayerMask mask = 1 << 2 | 1 << 1 | 1 << 0;
             mask = ~mask;
-            if (Physics.Raycast(ray, out hit, (float)10000))
+            if (Physics.Raycast(ray, out hit, 10000))
             {
                 if (hit.transform.name == "Play-but")
                 {

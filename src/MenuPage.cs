@@ -83,7 +83,7 @@ public class MenuPage : MonoBehaviour
 
 	void ButtonClick ()
 	{
-		if (((GUIElement)this.tapToPlay).GetScreenRect ().Contains (Input.mousePosition) && Input.GetMouseButtonDown (0)) {
+		if (this.tapToPlay.GetScreenRect ().Contains (Input.mousePosition) && Input.GetMouseButtonDown (0)) {
 			if(PlayerPrefs.GetString("Sound") == "ON")
 				AudioSource.PlayClipAtPoint((Resources.Load("popup1") as AudioClip),GameObject.FindWithTag ("MainCamera").transform.position);
 			iTween.MoveTo(tapToPlay.gameObject,iTween.Hash("x",-1f,"time",.3f,"delay",0f,"easetype","spring"));

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -36,7 +35,7 @@ public class RequiredLevelsMan : MonoBehaviour
 	{
 		// The goal is set a quarter second after Start, not during it. Until then the panels keep
 		// whatever state the scene gave them.
-		base.Invoke("CheckRequireMent", 0.25f);
+		Invoke("CheckRequireMent", 0.25f);
 	}
 
 	/// <summary>
@@ -47,8 +46,8 @@ public class RequiredLevelsMan : MonoBehaviour
 	{
 		// PlayerPrefs.GetInt returns 0 for a missing key. A fresh install with no saved level
 		// therefore falls through to the default branch.
-		int @int = PlayerPrefs.GetInt("Level");
-		switch (@int)
+		int level = PlayerPrefs.GetInt("Level");
+		switch (level)
 		{
 		// Levels 1–5 are pure score targets. Each one sets scoreToReach and starScores to the same
 		// value.
@@ -1001,9 +1000,9 @@ public class RequiredLevelsMan : MonoBehaviour
 		default:
 			this.moves = 55;
 			this.starScores = 5000;
-			this.jelly1Count = UnityEngine.Random.Range(20, 40);
-			this.jelly2Count = UnityEngine.Random.Range(20, 40);
-			this.jelly3Count = UnityEngine.Random.Range(20, 40);
+			this.jelly1Count = Random.Range(20, 40);
+			this.jelly2Count = Random.Range(20, 40);
+			this.jelly3Count = Random.Range(20, 40);
 			this.ShowJellyCollectMsg();
 			this.SetMovesPanel();
 			break;
@@ -1066,10 +1065,6 @@ public class RequiredLevelsMan : MonoBehaviour
 	}
 
 	private void Update()
-	{
-	}
-
-	public RequiredLevelsMan()
 	{
 	}
 }

@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -41,16 +40,16 @@ public class ResolutionManager : MonoBehaviour
 	{
 		// The width the screen would have at the 800:1280 base aspect. For example, 1080x1920
 		// gives 0.625 * 1920 = 1200.
-		this.baseRatio = this.BASE_WIDTH / this.BASE_HEIGHT * (float)Screen.height;
-		this.percentScale = (float)Screen.width / this.baseRatio;
+		this.baseRatio = this.BASE_WIDTH / this.BASE_HEIGHT * Screen.height;
+		this.percentScale = Screen.width / this.baseRatio;
 		// Listed sizes are left unscaled, even if their ratio would pass the check below.
 		if (this.IsDefault())
 		{
-			UnityEngine.Debug.Log("Its Default");
+			Debug.Log("Its Default");
 		}
-		else if ((double)this.percentScale < 0.99)
+		else if (this.percentScale < 0.99)
 		{
-			ResolutionManager.arrowYpos = this.percentScale;
+			arrowYpos = this.percentScale;
 			// Narrower screens enlarge the view. For 1080x1920, percentScale is 0.9 and the size
 			// grows by 0.72. arrowYpos stays 0 unless this branch runs.
 			this.otherCamera.orthographicSize += this.percentScale / 1.25f;

@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using UnityEngine;
 
@@ -10,23 +9,11 @@ public class ScoreAnimText : MonoBehaviour
 	{
 		// The object is destroyed after 1.5 s. That is after the 0.1 s delay plus the 0.5 s tween
 		// have finished.
-		UnityEngine.Object.Destroy(base.gameObject, 1.5f);
+		Destroy(gameObject, 1.5f);
 		if (SeasStaticManagar.isScoreRequire)
 		{
 			// With no "islocal" key, iTween treats these x and y values as world coordinates.
-			iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
-			{
-				"y",
-				3.86f,
-				"x",
-				1.96f,
-				"time",
-				0.500000,
-				"delay",
-				0.100000,
-				"easetype",
-				"easeOutQuint"
-			}));
+			iTween.MoveTo(gameObject, iTween.Hash("y", 3.86f, "x", 1.96f, "time", 0.5, "delay", 0.1, "easetype", "easeOutQuint"));
 		}
 		else
 		{
@@ -37,8 +24,8 @@ public class ScoreAnimText : MonoBehaviour
 	private IEnumerator ShowEffect()
 	{
 		yield return new WaitForSeconds(1.4f);
-		GameObject EffectObj = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(string.Empty));
-		EffectObj.transform.position = base.transform.position;
+		GameObject effectObj = (GameObject)Instantiate(Resources.Load(""));
+		effectObj.transform.position = transform.position;
 	}
 
 	private void Update()

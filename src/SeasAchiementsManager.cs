@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -56,8 +55,8 @@ public class SeasAchiementsManager : MonoBehaviour
 				// The flag is written before the page is created, so the popup appears at most
 				// once across sessions. DontDestroyOnLoad keeps it alive through scene changes.
 				PlayerPrefs.SetInt("AchPage8Show", 1);
-				GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("AchPage8"));
-				UnityEngine.Object.DontDestroyOnLoad(gameObject);
+				GameObject ach = (GameObject)Instantiate(Resources.Load("AchPage8"));
+				DontDestroyOnLoad(ach);
 			}
 		}
 		if (PlayerPrefs.GetInt("Booster1Used") >= 1)
@@ -66,8 +65,8 @@ public class SeasAchiementsManager : MonoBehaviour
 			if (PlayerPrefs.GetInt("AchPage9Show") <= 0)
 			{
 				PlayerPrefs.SetInt("AchPage9Show", 1);
-				GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("AchPage9"));
-				UnityEngine.Object.DontDestroyOnLoad(gameObject2);
+				GameObject ach = (GameObject)Instantiate(Resources.Load("AchPage9"));
+				DontDestroyOnLoad(ach);
 			}
 		}
 		if (PlayerPrefs.GetInt("Level") >= 100)
@@ -84,6 +83,5 @@ public class SeasAchiementsManager : MonoBehaviour
 	{
 		yield return new WaitForSeconds(1f);
 		Application.LoadLevel(nameOfScene);
-		yield break;
 	}
 }

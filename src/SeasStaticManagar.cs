@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -78,14 +77,14 @@ public class SeasStaticManagar : MonoBehaviour
 
 	/// <summary>
 	/// Uses the saved level number as an array index. The array needs more slots than the highest
-	/// level played, or this throws. The bool cast is Unity's destroyed-or-unassigned check, so
+	/// level played, or this throws. The bool test is Unity's destroyed-or-unassigned check, so
 	/// empty slots are skipped.
 	/// </summary>
 	private void ActivateLevelObj()
 	{
-		if ((bool)InventoryObjToEnable[PlayerPrefs.GetInt("Level")])
+		if (InventoryObjToEnable[PlayerPrefs.GetInt("Level")])
 		{
-			InventoryObjToEnable[PlayerPrefs.GetInt("Level")].SetActive(value: true);
+			InventoryObjToEnable[PlayerPrefs.GetInt("Level")].SetActive(true);
 		}
 	}
 
@@ -1034,9 +1033,9 @@ public class SeasStaticManagar : MonoBehaviour
 		default:
 			moves = 55;
 			starScores = 5000;
-			jelly1Count = UnityEngine.Random.Range(20, 40);
-			jelly2Count = UnityEngine.Random.Range(20, 40);
-			jelly3Count = UnityEngine.Random.Range(20, 40);
+			jelly1Count = Random.Range(20, 40);
+			jelly2Count = Random.Range(20, 40);
+			jelly3Count = Random.Range(20, 40);
 			ShowJellyCollectMsg();
 			SetMovesPanel();
 			break;
@@ -1052,9 +1051,9 @@ public class SeasStaticManagar : MonoBehaviour
 	/// </summary>
 	public void SetInventoryPanel()
 	{
-		InventoryObj.SetActive(value: true);
-		GameObject obj = UnityEngine.Object.Instantiate(Resources.Load("InventroyMsg")) as GameObject;
-		UnityEngine.Object.Destroy(obj, 8f);
+		InventoryObj.SetActive(true);
+		GameObject obj = Instantiate(Resources.Load("InventroyMsg")) as GameObject;
+		Destroy(obj, 8f);
 	}
 
 	/// <summary>
@@ -1063,13 +1062,13 @@ public class SeasStaticManagar : MonoBehaviour
 	/// </summary>
 	private void SetJellyFramePanel()
 	{
-		jellyFramePanel.SetActive(value: true);
-		textObjJellyFrame.SetActive(value: true);
-		GameObject obj = UnityEngine.Object.Instantiate(Resources.Load("CollectJellyFramesMsg")) as GameObject;
+		jellyFramePanel.SetActive(true);
+		textObjJellyFrame.SetActive(true);
+		GameObject obj = Instantiate(Resources.Load("CollectJellyFramesMsg")) as GameObject;
 		// The frame count is refreshed 0.35 s later rather than right away during Awake. Invoke
 		// finds the method by name, so renaming UpdateJellyFrameCount silently stops this call.
 		Invoke("UpdateJellyFrameCount", 0.35f);
-		UnityEngine.Object.Destroy(obj, 8f);
+		Destroy(obj, 8f);
 	}
 
 	private void UpdateJellyFrameCount()
@@ -1082,7 +1081,7 @@ public class SeasStaticManagar : MonoBehaviour
 	/// </summary>
 	private void SetTimePanel()
 	{
-		TimePanel.SetActive(value: true);
+		TimePanel.SetActive(true);
 		TimePanel.GetComponent<MyTimer>().startNow = true;
 		if (jellyFrameRequire)
 		{
@@ -1097,7 +1096,7 @@ public class SeasStaticManagar : MonoBehaviour
 	private void SetMovesPanel()
 	{
 		isMovesRequire = true;
-		MovesPanel.SetActive(value: true);
+		MovesPanel.SetActive(true);
 		GetComponent<SeasManager>().UpdateMoveText();
 		if (jellyFrameRequire)
 		{
@@ -1107,12 +1106,12 @@ public class SeasStaticManagar : MonoBehaviour
 
 	private void ShowReachMsg()
 	{
-		ScoreObj.SetActive(value: true);
+		ScoreObj.SetActive(true);
 		isScoreRequire = true;
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("ReachScoreMsg")) as GameObject;
-		// Concatenating with string.Empty turns the int into text, e.g. 4500 becomes "4500".
-		gameObject.GetComponent<ReachScoreMsg>().scoreText.text = string.Empty + scoreToReach;
-		UnityEngine.Object.Destroy(gameObject, 8f);
+		GameObject obj = Instantiate(Resources.Load("ReachScoreMsg")) as GameObject;
+		// Concatenating with "" turns the int into text, e.g. 4500 becomes "4500".
+		obj.GetComponent<ReachScoreMsg>().scoreText.text = "" + scoreToReach;
+		Destroy(obj, 8f);
 	}
 
 	/// <summary>
@@ -1123,39 +1122,39 @@ public class SeasStaticManagar : MonoBehaviour
 		yield return new WaitForSeconds(4f);
 		if (PlayerPrefs.GetInt("Level") == 1)
 		{
-			UnityEngine.Object.Instantiate(Resources.Load("Help1"));
+			Instantiate(Resources.Load("Help1"));
 		}
 		if (PlayerPrefs.GetInt("Level") == 2)
 		{
-			UnityEngine.Object.Instantiate(Resources.Load("Help2"));
+			Instantiate(Resources.Load("Help2"));
 		}
 		if (PlayerPrefs.GetInt("Level") == 3)
 		{
-			UnityEngine.Object.Instantiate(Resources.Load("Help3"));
+			Instantiate(Resources.Load("Help3"));
 		}
 		if (PlayerPrefs.GetInt("Level") == 6)
 		{
-			UnityEngine.Object.Instantiate(Resources.Load("HelpJellyCollect"));
+			Instantiate(Resources.Load("HelpJellyCollect"));
 		}
 		if (PlayerPrefs.GetInt("Level") == 11)
 		{
-			UnityEngine.Object.Instantiate(Resources.Load("RemoveAllJelly"));
+			Instantiate(Resources.Load("RemoveAllJelly"));
 		}
 		if (PlayerPrefs.GetInt("Level") == 13)
 		{
-			UnityEngine.Object.Instantiate(Resources.Load("MoveHelp"));
+			Instantiate(Resources.Load("MoveHelp"));
 		}
 		if (PlayerPrefs.GetInt("Level") == 26)
 		{
-			UnityEngine.Object.Instantiate(Resources.Load("TimeHelp"));
+			Instantiate(Resources.Load("TimeHelp"));
 		}
 		if (PlayerPrefs.GetInt("Level") == 48)
 		{
-			UnityEngine.Object.Instantiate(Resources.Load("Help4"));
+			Instantiate(Resources.Load("Help4"));
 		}
 		if (PlayerPrefs.GetInt("Level") == 53)
 		{
-			UnityEngine.Object.Instantiate(Resources.Load("Help5"));
+			Instantiate(Resources.Load("Help5"));
 		}
 	}
 
@@ -1165,14 +1164,14 @@ public class SeasStaticManagar : MonoBehaviour
 	/// </summary>
 	private void ShowJellyCollectMsg()
 	{
-		GameObject obj = UnityEngine.Object.Instantiate(Resources.Load("RequireMsg")) as GameObject;
-		UnityEngine.Object.Destroy(obj, 8f);
+		GameObject obj = Instantiate(Resources.Load("RequireMsg")) as GameObject;
+		Destroy(obj, 8f);
 		jellyImageToCollect1.GetComponent<ActCollectingJellyObject>().EnableCollectionObj(1);
-		jellyCountStuff1.SetActive(value: true);
+		jellyCountStuff1.SetActive(true);
 		jellyImageToCollect2.GetComponent<ActCollectingJellyObject>().EnableCollectionObj(2);
-		jellyCountStuff2.SetActive(value: true);
+		jellyCountStuff2.SetActive(true);
 		JellyImageToCollect3.GetComponent<ActCollectingJellyObject>().EnableCollectionObj(3);
-		jellycountStuff3.SetActive(value: true);
+		jellycountStuff3.SetActive(true);
 		GetComponent<SeasManager>().CheckJellyCountToCollect();
 	}
 

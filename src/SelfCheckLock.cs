@@ -15,8 +15,8 @@ public class SelfCheckLock : MonoBehaviour
 	/// </summary>
 	private void CheckLock()
 	{
-		int num = int.Parse(base.gameObject.name);
-		if (PlayerPrefs.GetString("IsLevel" + num + "Lock") != "false")
+		int level = int.Parse(gameObject.name);
+		if (PlayerPrefs.GetString("IsLevel" + level + "Lock") != "false")
 		{
 			// The level is dimmed to 35% opacity and keeps its original colour.
 			GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0.35f);

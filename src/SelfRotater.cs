@@ -14,6 +14,6 @@ public class SelfRotater : MonoBehaviour
 	private void Update()
 	{
 		// Spins about the z axis, scaled by frame time so the speed does not depend on frame rate.
-		base.transform.Rotate(-Vector3.forward * Time.deltaTime * (float)speed);
+		transform.Rotate(-Vector3.forward * Time.deltaTime * speed);
 	}
 }

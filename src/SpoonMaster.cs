@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class SpoonMaster : MonoBehaviour
@@ -15,11 +14,11 @@ public class SpoonMaster : MonoBehaviour
 	{
 		if (col.gameObject.name == "Jewel(Clone)")
 		{
-			UnityEngine.Object.Destroy(col.gameObject);
-			UnityEngine.Object.FindObjectOfType<SpawnController>().enabled = true;
+			Destroy(col.gameObject);
+			FindObjectOfType<SpawnController>().enabled = true;
 			// Removes the spoon 0.15 s later instead of at once. The spawner is re-enabled in the
 			// same call.
-			UnityEngine.Object.Destroy(base.gameObject, 0.15f);
+			Destroy(gameObject, 0.15f);
 		}
 	}
 

@@ -23,16 +23,16 @@ public class StarHandler : MonoBehaviour
 	/// </summary>
 	private void ShowStar()
 	{
-		int num = int.Parse(base.transform.parent.name);
-		if (PlayerPrefs.GetInt("Level" + num + "Stars") == 3)
+		int level = int.Parse(transform.parent.name);
+		if (PlayerPrefs.GetInt("Level" + level + "Stars") == 3)
 		{
 			EnableAllStar();
 		}
-		if (PlayerPrefs.GetInt("Level" + num + "Stars") == 2)
+		if (PlayerPrefs.GetInt("Level" + level + "Stars") == 2)
 		{
 			EnableTwoStar();
 		}
-		if (PlayerPrefs.GetInt("Level" + num + "Stars") == 1)
+		if (PlayerPrefs.GetInt("Level" + level + "Stars") == 1)
 		{
 			EnableOneStar();
 		}
@@ -43,19 +43,19 @@ public class StarHandler : MonoBehaviour
 	/// </summary>
 	private void EnableAllStar()
 	{
-		star1.gameObject.SetActive(value: true);
-		star2.gameObject.SetActive(value: true);
-		star3.gameObject.SetActive(value: true);
+		star1.gameObject.SetActive(true);
+		star2.gameObject.SetActive(true);
+		star3.gameObject.SetActive(true);
 	}
 
 	private void EnableTwoStar()
 	{
-		star1.gameObject.SetActive(value: true);
-		star2.gameObject.SetActive(value: true);
+		star1.gameObject.SetActive(true);
+		star2.gameObject.SetActive(true);
 	}
 
 	private void EnableOneStar()
 	{
-		star1.gameObject.SetActive(value: true);
+		star1.gameObject.SetActive(true);
 	}
 }

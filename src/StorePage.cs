@@ -14,7 +14,6 @@ public class StorePage : MonoBehaviour {
 
 	public Camera thisCamera;
 
-	static Dictionary<string, int> adg;
 
 
 
