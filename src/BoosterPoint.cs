@@ -40,11 +40,11 @@ public class BoosterPoint : MonoBehaviour {
 	void ChooseRandom(){
 
 		JewelObj[] jewels = FindObjectsOfType<JewelObj> ();
-		int num = Random.Range (0, jewels.Length);
+		int index = Random.Range (0, jewels.Length);
 
-		this.transform.position = jewels [num].gameObject.transform.position;
+		this.transform.position = jewels [index].gameObject.transform.position;
 
-		boosterPointObj = jewels [num].gameObject;
+		boosterPointObj = jewels [index].gameObject;
 		boosterPos = this.transform.position;
 
 	}

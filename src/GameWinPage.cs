@@ -35,9 +35,9 @@ public class GameWinPage : MonoBehaviour
 					{
 						Destroy(GameObject.Find("GoldBarPanel(Clone)").gameObject);
 					}
-					GameObject SixthCatPopup = Instantiate(Resources.Load ("AchPage10")) as GameObject;
+					GameObject achPopup = Instantiate(Resources.Load ("AchPage10")) as GameObject;
 					// Kept across scene loads so the achievement popup outlives the current scene.
-					DontDestroyOnLoad(SixthCatPopup);
+					DontDestroyOnLoad(achPopup);
 				}
 				
 				if (hit.transform.name == "Feed-back") {		

@@ -80,14 +80,14 @@ public class HeartManager : MonoBehaviour
                                 // 2*60 = 180.
                                 timeRemaning = (300 - ((System.DateTime.Now.Minute - PlayerPrefs.GetInt("Minute")) * 60));
 
-                                int h = System.DateTime.Now.Minute - PlayerPrefs.GetInt("Minute");
+                                int minutesPassed = System.DateTime.Now.Minute - PlayerPrefs.GetInt("Minute");
                                 int otherMinute = PlayerPrefs.GetInt("MinuteToCheck");
 
-                                Debug.Log(h + "Getm");
+                                Debug.Log(minutesPassed + "Getm");
                                 Debug.Log(otherMinute + "Minute To check");
                                 Debug.Log(System.DateTime.Now.Minute + "Now Minute");
                                 
-                                 if ( h >=otherMinute)
+                                 if ( minutesPassed >=otherMinute)
                                 {
                                     Debug.Log("Can Be Added Here");
                                     currentTime = Time.time;

@@ -45,8 +45,8 @@ public class InventroryObj : MonoBehaviour {
 
         // Needs a SeasManager in the scene. It is told before this object is destroyed 0.125 s
         // later.
-        SeasManager theSeasMaanger = FindObjectOfType<SeasManager>();
-        theSeasMaanger.CheckInventory();
+        SeasManager theSeasManager = FindObjectOfType<SeasManager>();
+        theSeasManager.CheckInventory();
         Destroy(gameObject, 0.125f);
     }
 }

@@ -67,8 +67,8 @@ public class MenuPage : MonoBehaviour
 	void LoadBgSound(){
 		// Reuses the existing clone so returning to the menu never starts a second music track.
 		if(GameObject.Find ("MenuBgSound(Clone)")){
-			GameObject xxx = GameObject.Find ("MenuBgSound(Clone)");
-			xxx.transform.position = Camera.main.transform.position;
+			GameObject bgSound = GameObject.Find ("MenuBgSound(Clone)");
+			bgSound.transform.position = Camera.main.transform.position;
 		}else{
 			GameObject bg = Instantiate(Resources.Load("MenuBgSound")) as GameObject;
 			bg.transform.position = Camera.main.transform.position;

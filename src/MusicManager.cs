@@ -52,8 +52,8 @@ public class MusicManager : MonoBehaviour {
 	
 	void LoadBgSound(){
 		if(GameObject.Find ("MenuBgSound(Clone)")){
-			GameObject xxx = GameObject.Find ("MenuBgSound(Clone)");
-			xxx.transform.position = Camera.main.transform.position;
+			GameObject bgSound = GameObject.Find ("MenuBgSound(Clone)");
+			bgSound.transform.position = Camera.main.transform.position;
 		}else{
 			GameObject bg = Instantiate(Resources.Load("MenuBgSound")) as GameObject;
 			bg.transform.position = Camera.main.transform.position;

@@ -35,33 +35,33 @@ void Start () {
 void Update(){
 	if (!startNow || isCalled) return;
 		
-		float b;	
-		float Seconds,	Minutes,	aa;
+		float timeLeft;	
+		float Seconds,	Minutes,	fraction;
 		
-		b = SeasStaticManagar.timeIs - (Time.time-currentTime);
+		timeLeft = SeasStaticManagar.timeIs - (Time.time-currentTime);
 		
-		aa =  ((b * 100) % 100);
+		fraction =  ((timeLeft * 100) % 100);
 		
-		if ( b <= DateTime.Now.Minute * 60 + 120)
+		if ( timeLeft <= DateTime.Now.Minute * 60 + 120)
 		{
 			Debug.Log("One Heart Added");
 				
 		}
 		
-		if ( b <= 0 && !isCalled)
+		if ( timeLeft <= 0 && !isCalled)
 		{
 			isCalled = true;
-			b = 0;
+			timeLeft = 0;
 			
-			SeasManager NewVar = FindObjectOfType<SeasManager>();
-			NewVar.LostByTime();
+			SeasManager theSeasManager = FindObjectOfType<SeasManager>();
+			theSeasManager.LostByTime();
 				
 		}
 		
-		// Example: b = 125.4 gives Minutes 2 and Seconds 5, shown as "02:05".
-		Minutes = Mathf.Floor(b / 60);
-		Seconds = Mathf.Floor(b % 60);
-		timeInString = string.Format("{0:00}:{1:00} ", Minutes, Seconds, aa);
+		// Example: timeLeft = 125.4 gives Minutes 2 and Seconds 5, shown as "02:05".
+		Minutes = Mathf.Floor(timeLeft / 60);
+		Seconds = Mathf.Floor(timeLeft % 60);
+		timeInString = string.Format("{0:00}:{1:00} ", Minutes, Seconds, fraction);
 			
 		timerText.ChangeTextTo(timeInString);
 }
