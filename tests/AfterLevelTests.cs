@@ -2,7 +2,7 @@ using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
-/// Jobs 19 to 21: the level-complete screen, the level-failed popup and the continue offer.
+/// The level-complete screen, the level-failed popup and the continue offer.
 public class AfterLevelTests : Play
 {
 	static Camera Scene(string level)

@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// Jobs 24 and 25: the small dialogs and the sliding goal messages.
+/// The small dialogs and the sliding goal messages.
 public class DialogAndMessageTests : Play
 {
 	[Fact]

@@ -2,7 +2,7 @@ using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
-/// Jobs 4 to 9: the level page, level buttons, first-visit help, the level popup, daily challenges and loading.
+/// The level page, level buttons, first-visit help, the level popup, daily challenges and loading.
 public class LevelSelectionTests : Play
 {
 	static LPageHandler LevelPage(Camera cam)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// Jobs 10 to 18: playing a level, on a play scene built as the scene would hold it.
+/// Playing a level, on a play scene built as the scene would hold it.
 public class PlayingTests : Play
 {
 	static TextWithDepth Label(string name, Transform parent = null)

@@ -2,7 +2,7 @@ using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
-/// Jobs 26 to 29: game services, ads, purchases and Facebook, through the service stand-ins.
+/// Game services, ads, purchases and Facebook, through the service stand-ins.
 public class ServiceTests : Play
 {
 	/// The first scene's dispatcher object, carrying every service receiver as the game ships it.

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// Job 30: the small behaviours, run through the engine's lifecycle, coroutines, Invoke and delayed Destroy.
+/// The small behaviours, run through the engine's lifecycle, coroutines, Invoke and delayed Destroy.
 public class SmallBehaviourTests : Play
 {
 	[Fact]

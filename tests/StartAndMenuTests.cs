@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// Jobs 1 to 3: the start, the menu and the settings knobs.
+/// The start, the menu and the settings knobs.
 public class StartAndMenuTests : Play
 {
 	[Fact]

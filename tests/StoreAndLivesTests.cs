@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// Jobs 22 and 23: the stores, the lives refill and the free-lives pages.
+/// The stores, the lives refill and the free-lives pages.
 public class StoreAndLivesTests : Play
 {
 	static CameraScroller Labels()
